@@ -1,0 +1,67 @@
+using UnityEngine;
+
+/// <summary>
+/// Spawns hazards above the play area in waves at random x between -16 and 16. Start waits until
+/// the component is first enabled, so the waves begin on the first tap.
+/// </summary>
+public class Spawner2 : MonoBehaviour
+{
+
+    public GameObject[] objeler;
+    public GameObject[] objeleriki;
+    public GameObject[] objeleruc;
+    public GameObject[] objelerdort;
+    public float SpawnLevel1;
+    public float SpawnLevel2;
+    public float SpawnLevel3;
+
+
+    void Start()
+    {
+        Spawnbir();
+        // The second wave follows 10 seconds after the first.
+        Invoke("Spawniki", 10);
+    }
+
+    void Spawnbir()
+    {
+        // SpawnLevel1 is a float, so a fractional value rounds the count up: 2.5 gives three
+        // spawns.
+        for (int i = 0; i < SpawnLevel1; i++)
+        {
+            // The int overload of Random.Range excludes the upper bound, so objeler needs at least
+            // 30 entries.
+            var RandomObjesi = Random.Range(0, 30); Instantiate(objeler[RandomObjesi], new Vector2(Random.Range(-16f, 16f), Random.Range(18f, 100)), transform.rotation);
+        }
+
+    }
+    void Spawniki()
+    {
+        for (int i = 0; i < SpawnLevel2; i++)
+        {
+            // objeleriki needs at least 13 entries; this wave starts higher, at y 36 to 100.
+            int num = Random.Range(0, 13);
+            Instantiate(objeleriki[num], new Vector2(Random.Range(-16f, 16f), Random.Range(36f, 100)), transform.rotation);
+        }
+
+    }
+
+    void Spawnuc()
+    {
+        for (int i = 0; i < SpawnLevel3; i++)
+        {
+            // objeleruc needs at least 7 entries.
+            int num = Random.Range(0, 7);
+            Instantiate(objeleruc[num], new Vector2(Random.Range(-16f, 16f), Random.Range(54f, 150)), transform.rotation);
+        }
+
+    }
+    void Spawndort()
+    {
+
+        // objelerdort needs at least three entries.
+        Instantiate(objelerdort[0], new Vector2(Random.Range(-16f, 16f), Random.Range(72f, 200)), transform.rotation);
+        Instantiate(objelerdort[1], new Vector2(Random.Range(-16f, 16f), Random.Range(72f, 200)), transform.rotation);
+        Instantiate(objelerdort[2], new Vector2(Random.Range(-16f, 16f), Random.Range(72f, 200)), transform.rotation);
+    }
+}
