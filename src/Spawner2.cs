@@ -19,8 +19,10 @@ public class Spawner2 : MonoBehaviour
     void Start()
     {
         Spawnbir();
-        // The second wave follows 10 seconds after the first.
+        // Each wave follows 10 seconds after the one before.
         Invoke("Spawniki", 10);
+        Invoke("Spawnuc", 20);
+        Invoke("Spawndort", 30);
     }
 
     void Spawnbir()

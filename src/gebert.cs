@@ -21,6 +21,8 @@ public class gebert : MonoBehaviour
             // readable.
             Instantiate(kan, karakter.transform.position, karakter.transform.rotation);
             Destroy(col.gameObject);
+            gameOver.oyunbitti = true;
+            score.baslamazamani = Time.time;
             Application.LoadLevel(0);
         }
     }
