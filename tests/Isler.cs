@@ -77,8 +77,9 @@ public class Isler
     public void PlayButonuGelinceOyunuBaslatir()
     {
         Engine.Load(0);
+        Engine.Run(0.5f);
         Engine.Click(400, 850);
-        Engine.Run(2);
+        Engine.Run(1.5f);
         Engine.Click(1500, 850);
         Engine.Run(0.1f);
         Assert.Equal(0, Sayi("Play butonplay"));
@@ -132,14 +133,23 @@ public class Isler
         Dokun();
         Engine.Run(1);
         Assert.Equal(new Vector2(-8, 0), Oyuncu.rigidbody2D.velocity);
-        Assert.Equal(0, Sayi("Play agacsesi"));
-        Engine.Run(6);
-        Assert.Equal(2, Sayi("Play agacsesi"));
+        Donene(1);
+        Assert.Equal(-17.2f, Oyuncu.transform.position.x);
+        Assert.True(hareket.sagaBakiyor);
+        Donene(2);
+        Assert.Equal(17, Oyuncu.transform.position.x);
         Assert.False(hareket.sagaBakiyor);
         var cevizler = Hepsi("ceviz(Clone)").Select(c => c.transform.position.x).ToArray();
         Assert.Equal(2, cevizler.Length);
         Assert.InRange(cevizler[0], -17, -16.5f);
         Assert.InRange(cevizler[1], 16.5f, 17);
+    }
+
+    // Runs frames until the player has turned at a wall n times.
+    void Donene(int n)
+    {
+        for (int i = 0; i < 500 && Sayi("Play agacsesi") < n; i++) Engine.Run(0.02f);
+        Assert.Equal(n, Sayi("Play agacsesi"));
     }
 
     [Fact]
