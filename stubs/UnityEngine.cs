@@ -282,13 +282,13 @@ namespace UnityEngine
                 var p = r.transform.position;
                 r.transform.position = new Vector3(p.x + r.velocity.x * 0.02f, p.y + r.velocity.y * 0.02f, p.z);
             }
-            var boxes = objects.Where(g => g.GetComponent<BoxCollider2D>() != null).ToArray();
+            var boxes = objects.Select(g => g.GetComponent<BoxCollider2D>()).Where(c => c != null).ToArray();
             var now = new HashSet<(GameObject, GameObject)>();
             for (int i = 0; i < boxes.Length; i++)
                 for (int j = i + 1; j < boxes.Length; j++)
                 {
-                    GameObject a = boxes[i], b = boxes[j];
-                    BoxCollider2D ca = a.GetComponent<BoxCollider2D>(), cb = b.GetComponent<BoxCollider2D>();
+                    BoxCollider2D ca = boxes[i], cb = boxes[j];
+                    GameObject a = ca.gameObject, b = cb.gameObject;
                     if (a.rigidbody2D == null && b.rigidbody2D == null || !Overlap(a.transform.position, ca.size, b.transform.position, cb.size))
                         continue;
                     now.Add((a, b));
@@ -323,7 +323,7 @@ namespace UnityEngine
         static void Each(string message)
         {
             foreach (var m in Scripts())
-                if (m.enabled && objects.Contains(m.gameObject))
+                if (m.enabled)
                 {
                     Begin(m);
                     Send(m, message);
