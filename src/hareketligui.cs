@@ -52,18 +52,18 @@ public class hareketligui {
         baslamaZamani = Time.time;
     }
     /// <summary>
-    /// Callers pass hedef first. The value reaches hedef at the halfway point: with time 0.5 the
-    /// button arrives after 0.25 s, and hedef is held from then on.
+    /// The value reaches endValue at the halfway point: with time 0.5 the button arrives after
+    /// 0.25 s, and endValue is held from then on.
     /// </summary>
-    float GetFunction(float startValue, float endValue)
+    float GetFunction(float endValue, float startValue)
     {
         float deger = (Time.time - baslamaZamani) / time;
         if (deger < .5f)
-            return endValue - (endValue - startValue) * deger * 2;
+            return startValue - (startValue - endValue) * deger * 2;
         else
         {
             animasyonbitti = true;
-            return startValue;
+            return endValue;
         }
     }
 }
