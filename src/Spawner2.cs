@@ -33,7 +33,7 @@ public class Spawner2 : MonoBehaviour
         {
             // The int overload of Random.Range excludes the upper bound, so objeler needs at least
             // 30 entries.
-            var RandomObjesi = Random.Range(0, 30); Instantiate(objeler[RandomObjesi], new Vector2(Random.Range(-16f, 16f), Random.Range(18f, 100)), transform.rotation);
+            Instantiate(objeler[Random.Range(0, 30)], new Vector2(Random.Range(-16f, 16f), Random.Range(18f, 100)), transform.rotation);
         }
 
     }
@@ -42,8 +42,7 @@ public class Spawner2 : MonoBehaviour
         for (int i = 0; i < SpawnLevel2; i++)
         {
             // objeleriki needs at least 13 entries; this wave starts higher, at y 36 to 100.
-            int num = Random.Range(0, 13);
-            Instantiate(objeleriki[num], new Vector2(Random.Range(-16f, 16f), Random.Range(36f, 100)), transform.rotation);
+            Instantiate(objeleriki[Random.Range(0, 13)], new Vector2(Random.Range(-16f, 16f), Random.Range(36f, 100)), transform.rotation);
         }
 
     }
@@ -53,8 +52,7 @@ public class Spawner2 : MonoBehaviour
         for (int i = 0; i < SpawnLevel3; i++)
         {
             // objeleruc needs at least 7 entries.
-            int num = Random.Range(0, 7);
-            Instantiate(objeleruc[num], new Vector2(Random.Range(-16f, 16f), Random.Range(54f, 150)), transform.rotation);
+            Instantiate(objeleruc[Random.Range(0, 7)], new Vector2(Random.Range(-16f, 16f), Random.Range(54f, 150)), transform.rotation);
         }
 
     }
