@@ -276,11 +276,11 @@ namespace UnityEngine
         {
             foreach (var r in objects.Select(g => g.rigidbody2D).Where(r => r != null))
             {
-                r.velocity.x += r.force.x * 0.02f;
-                r.velocity.y += (r.force.y - 9.81f * r.gravityScale) * 0.02f;
+                r.velocity.x += r.force.x * Time.deltaTime;
+                r.velocity.y += (r.force.y - 9.81f * r.gravityScale) * Time.deltaTime;
                 r.force = default;
                 var p = r.transform.position;
-                r.transform.position = new Vector3(p.x + r.velocity.x * 0.02f, p.y + r.velocity.y * 0.02f, p.z);
+                r.transform.position = new Vector3(p.x + r.velocity.x * Time.deltaTime, p.y + r.velocity.y * Time.deltaTime, p.z);
             }
             var boxes = objects.Select(g => g.GetComponent<BoxCollider2D>()).Where(c => c != null).ToArray();
             var now = new HashSet<(GameObject, GameObject)>();
