@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The jobs of the game, run through the scenes as the example builds them.</summary>
+/// <summary>What the game does, run through the scenes as the example builds them.</summary>
 public class Isler
 {
     readonly StringWriter kayit = new StringWriter();
